@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Lotki
+{
+    public partial class App : Application
+    {
+    }
+}
