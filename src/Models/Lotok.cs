@@ -68,15 +68,14 @@ namespace Lotki.src.Models
             this.LotokFoto = row.ItemArray[8] is DBNull ? "" : row.ItemArray[8].ToString().Trim();
             this.KryskaNaimenovanije = row.ItemArray[9] is DBNull ? "" : row.ItemArray[9].ToString().Trim();
             // "#N/A" is the spreadsheet's lookup-error text and is stored as an empty article
-            // number. The (String) cast throws if the cell holds a non-string value such as a
             // number.
-            this.KryskaArtikul = (row.ItemArray[10] is DBNull || (String)row.ItemArray[10] == "#N/A") ? "" : row.ItemArray[10].ToString().Trim();
+            this.KryskaArtikul = (row.ItemArray[10] is DBNull || row.ItemArray[10].ToString() == "#N/A") ? "" : row.ItemArray[10].ToString().Trim();
             this.KryskaPhoto = row.ItemArray[11] is DBNull ? "" : row.ItemArray[11].ToString().Trim();
             this.PeregorodkaNaimenovanije = row.ItemArray[12] is DBNull ? "" : row.ItemArray[12].ToString().Trim();
-            this.PeregorodkaArtikul = (row.ItemArray[13] is DBNull || (String)row.ItemArray[13] == "#N/A") ? "" : row.ItemArray[13].ToString().Trim();
+            this.PeregorodkaArtikul = (row.ItemArray[13] is DBNull || row.ItemArray[13].ToString() == "#N/A") ? "" : row.ItemArray[13].ToString().Trim();
             this.PeregorodkaPhoto = row.ItemArray[14] is DBNull ? "" : row.ItemArray[14].ToString().Trim();
             this.MetizNaimenovanije = row.ItemArray[15] is DBNull ? "" : row.ItemArray[15].ToString().Trim();
-            this.MetizArtikul = (row.ItemArray[16] is DBNull || (String)row.ItemArray[16] == "#N/A") ? "" : row.ItemArray[16].ToString().Trim();
+            this.MetizArtikul = (row.ItemArray[16] is DBNull || row.ItemArray[16].ToString() == "#N/A") ? "" : row.ItemArray[16].ToString().Trim();
             this.MetizPhoto = row.ItemArray[17] is DBNull ? "" : row.ItemArray[17].ToString().Trim();
 
             this.accessories = new List<Tuple<string, string, string>>();
@@ -86,10 +85,9 @@ namespace Lotki.src.Models
             for (int nI = 18; nI < row.ItemArray.Length - 2; nI += 3)
             {
                 // A group is kept only when its middle cell, the article number, is present, is
-                // not "#N/A" and is not empty. The name and photo cells are cast without a DBNull
-                // check, so a kept group with a blank name or photo cell throws.
-                if (!(row.ItemArray[nI + 1] is DBNull) && !((String)row.ItemArray[nI + 1] == "#N/A") && !string.IsNullOrEmpty((String)row.ItemArray[nI + 1]))
-                    this.accessories.Add(Tuple.Create(((String)row.ItemArray[nI]).Trim(), ((String)row.ItemArray[nI + 1]).Trim(), ((String)row.ItemArray[nI + 2]).Trim()));
+                // not "#N/A" and is not empty. A blank name or photo cell becomes an empty string.
+                if (!(row.ItemArray[nI + 1] is DBNull) && !(row.ItemArray[nI + 1].ToString() == "#N/A") && !string.IsNullOrEmpty(row.ItemArray[nI + 1].ToString()))
+                    this.accessories.Add(Tuple.Create(row.ItemArray[nI].ToString().Trim(), row.ItemArray[nI + 1].ToString().Trim(), row.ItemArray[nI + 2].ToString().Trim()));
             }
         }
 

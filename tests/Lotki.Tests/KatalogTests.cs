@@ -27,7 +27,8 @@ namespace Lotki.Tests
             var header = string.Join(";", Enumerable.Range(0, 23).Select(n => "c" + n));
             var lotki = Tablica(header + "\n"
                 + "Tip;A1;Lotok 1;50;100;;1;Isp;f;Kr;#N/A;kf;Pg;P1;pf;Mt;M1;mf;Soed;S1;sf;Zagl;Z1\n"
-                + "Tip;A2;Lotok 2;80;200;3000;1;Isp;f;Kr;K2;kf;Pg;#N/A;pf;Mt;#N/A;mf;Soed;#N/A;sf;;\n")
+                + "Tip;A2;Lotok 2;80;200;3000;1;Isp;f;Kr;K2;kf;Pg;#N/A;pf;Mt;#N/A;mf;Soed;#N/A;sf;;\n"
+                + "Tip;A3;Lotok 3" + new string(';', 17) + "S3;;;\n")
                 .Rows.Cast<DataRow>().Select(r => new Lotok(r)).ToList();
 
             Assert.Equal(50, lotki[0].LotokVysota);
@@ -39,6 +40,7 @@ namespace Lotki.Tests
             Assert.Equal(3000, lotki[1].LotokDlinna);
             Assert.Equal(new[] { "K2", "", "" }, new[] { lotki[1].KryskaArtikul, lotki[1].PeregorodkaArtikul, lotki[1].MetizArtikul });
             Assert.Empty(lotki[1].accessories);
+            Assert.Equal(Tuple.Create("", "S3", ""), Assert.Single(lotki[2].accessories));
         }
 
         [Fact]
