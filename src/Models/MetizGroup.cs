@@ -153,6 +153,7 @@ namespace Lotki.src.Models
         }
 
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
         private void OnChanged([System.Runtime.CompilerServices.CallerMemberName] string name = null)
             => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));

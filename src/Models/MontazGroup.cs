@@ -41,6 +41,7 @@ namespace Lotki.src.Models
                 OnChanged(nameof(LengthOptions));
                 OnChanged(nameof(SizeOptions));
                 OnChanged(nameof(MaterialOptions));
+                OnChanged(nameof(BrnColumnVisibility));
             }
         }
 
@@ -183,6 +184,7 @@ namespace Lotki.src.Models
         }
 
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
         private void OnChanged([System.Runtime.CompilerServices.CallerMemberName] string name = null)
             => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
