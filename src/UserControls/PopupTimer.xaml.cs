@@ -40,9 +40,17 @@ namespace Lotki.UserControls
             Opened += PopupTimer_Opened;
         }
 
+        private DispatcherTimer timer;
+
         private void PopupTimer_Opened(object sender, EventArgs e)
         {
+            // A timer left from an earlier opening would close this one early.
+            if (this.timer != null)
+            {
+                this.timer.Stop();
+            }
             DispatcherTimer time = new DispatcherTimer();
+            this.timer = time;
             time.Interval = TimeSpan.FromMilliseconds(1000);
             time.Start();
 
