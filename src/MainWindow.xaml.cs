@@ -90,7 +90,7 @@ namespace Lotki
         private void DobavitLotok_Click(object sender, RoutedEventArgs e)
         {
             var lotok = ((FrameworkElement)sender).DataContext as Lotok;
-            this.Dobavit(lotok == null ? null : new Sadf
+            this.Dobavit(lotok == null ? null : new LotokSpecItem
             {
                 Artikul = lotok.LotokArtikul,
                 Naimenovanije = lotok.LotokNaimenovanije,
